@@ -1,0 +1,5 @@
+public enum BLOCKTYPE
+{
+    BLACK,
+    WHITE
+}
