@@ -10,7 +10,7 @@ public class Reset : MonoBehaviour
     /// <summary>
     /// Set after Cast so the prompt stays hidden until to_transform leaves range.
     /// </summary>
-    bool temp;
+    bool prompt_hidden;
 
     // Update is called once per frame
 
@@ -19,7 +19,7 @@ public class Reset : MonoBehaviour
         // Space and Cast both call RoleMgr Reset; only Cast hides the prompt and plays the effect.
         if (Vector2.Distance(to_transform.position, transform.position) < 0.1)
         {
-            if (temp)
+            if (prompt_hidden)
                 return;
             dialog_object.SetActive(true);
             reset_button.SetActive(true);
@@ -33,7 +33,7 @@ public class Reset : MonoBehaviour
             dialog_object.SetActive(false);
             reset_button.SetActive(false);
             // Leaving the range lets the prompt show again.
-            temp = false;
+            prompt_hidden = false;
         }
     }
 
@@ -42,7 +42,7 @@ public class Reset : MonoBehaviour
         Assets.Scripts.Logic.RoleMgr.Instance.Reset();
         dialog_object.SetActive(false);
         reset_button.SetActive(false);
-        temp = true;
+        prompt_hidden = true;
         effect.SetActive(true);
         effect.GetComponent<ParticleSystem>().Play();
     }
