@@ -34,10 +34,10 @@ public class DarkTO : MonoBehaviour
     /// </summary>
     public void CastLightStone(Vector3 position)
     {
-        GameObject temp = Object.Instantiate(light_stone_prefab);
+        GameObject stone = Object.Instantiate(light_stone_prefab);
         Vector3 pos = position;
         pos.x = -position.x;
-        temp.transform.position = pos;
+        stone.transform.position = pos;
         
 
     }

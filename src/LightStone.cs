@@ -35,11 +35,11 @@ public class LightStone : MonoBehaviour
         if(collision.gameObject.tag == "Block")
         {
             //改变方块颜色
-            BlockLogic bLogictemp = collision.gameObject.GetComponent<BlockLogic>();
+            BlockLogic block_logic = collision.gameObject.GetComponent<BlockLogic>();
             // Only BLACK blocks turn WHITE and use up the stone; WHITE blocks leave it alive.
-            if(bLogictemp.blocktype == BLOCKTYPE.BLACK)
+            if(block_logic.blocktype == BLOCKTYPE.BLACK)
             {
-               bLogictemp.ChangeTag(BLOCKTYPE.WHITE);
+               block_logic.ChangeTag(BLOCKTYPE.WHITE);
                Destroy(this.gameObject);
             }
         }
