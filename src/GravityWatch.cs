@@ -6,13 +6,13 @@ public class GravityWatch : MonoBehaviour
     public GameObject effect;
 
     bool up;
-    float temp_time;
+    float remain_time;
 
     // Start is called before the first frame update
     void Start()
     {
         // The first flip comes after one full period, starting from normal gravity.
-        temp_time = time;
+        remain_time = time;
         up = false;
     }
 
@@ -20,9 +20,9 @@ public class GravityWatch : MonoBehaviour
     void Update()
     {
         
-        temp_time -= Time.deltaTime;
-        // temp_time is reset to time, not topped up, so frame overshoot is dropped.
-        if (temp_time <= 0)
+        remain_time -= Time.deltaTime;
+        // remain_time is reset to time, not topped up, so frame overshoot is dropped.
+        if (remain_time <= 0)
         {
             if (up)
             {
@@ -71,11 +71,11 @@ public class GravityWatch : MonoBehaviour
                 effect.SetActive(true);
             }
 
-            temp_time = time;
+            remain_time = time;
         }
         else
         {
-            if(temp_time <= time / 2)
+            if(remain_time <= time / 2)
             {
                 effect.SetActive(false);
             }
