@@ -10,7 +10,7 @@ public class LeaveSceneEffect : MonoBehaviour
     public Transform to_transform;
     public SpriteRenderer to_sprie_renderer;
 
-    Vector3 position_internal;
+    Vector3 camera_speed;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,8 +20,8 @@ public class LeaveSceneEffect : MonoBehaviour
             * Time.deltaTime);
         // Velocity that brings the camera to to_transform in time_camera seconds; z is zeroed so
         // the camera keeps its depth.
-        position_internal = (to_transform.position - main_camera.transform.position) / time_camera;
-        position_internal.z = 0;
+        camera_speed = (to_transform.position - main_camera.transform.position) / time_camera;
+        camera_speed.z = 0;
     }
 
     // Update is called once per frame
@@ -33,7 +33,7 @@ public class LeaveSceneEffect : MonoBehaviour
         {
             time_camera -= Time.deltaTime;
             main_camera.GetComponent<Camera>().orthographicSize -= Time.deltaTime;
-            main_camera.transform.position += position_internal * Time.deltaTime;
+            main_camera.transform.position += camera_speed * Time.deltaTime;
             return;
         }
         if (life_time > 0)
