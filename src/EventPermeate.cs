@@ -40,8 +40,6 @@ public class EventPermeate : MonoBehaviour, IPointerClickHandler, IPointerDownHa
         // still found.
         EventSystem.current.RaycastAll(data, raycastResults);
 
-        var current = data.pointerCurrentRaycast.gameObject;   //当前点击到的UI
-
         for (int i = 0; i < raycastResults.Count; i++)
         {
             // Only the first hit equal to target receives the event; if target is not among the

@@ -17,7 +17,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public Vector2 position;
-        public RaycastResult pointerCurrentRaycast;
     }
 
     public class EventSystem
