@@ -31,7 +31,7 @@ public class EventPermeate : MonoBehaviour, IPointerClickHandler, IPointerDownHa
     /// 将点击透传给所选择的对象，注意点击源在被透传对象之上
     /// </summary>
     /// <typeparam name="T">透传对象的类型</typeparam>
-    /// <param name="data">PinterEventData点击数据</param>
+    /// <param name="data">PointerEventData点击数据</param>
     /// <param name="function">被透传对象需要执行的事件</param>
     public void PassEvent<T>(PointerEventData data, ExecuteEvents.EventFunction<T> function) where T : IEventSystemHandler
     {
