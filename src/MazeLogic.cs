@@ -25,9 +25,9 @@ public class MazeLogic : MonoBehaviour
             // GetKey already covers the press frame. angle is degrees per second, e.g. 90 at 60
             // fps turns 1.5 degrees per frame.
             if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKey(KeyCode.LeftArrow))
-                maze.transform.Rotate(Vector3.forward,  (Time.deltaTime * angle));
+                maze.Rotate(Vector3.forward, Time.deltaTime * angle);
             if (Input.GetKeyDown(KeyCode.RightArrow) || Input.GetKey(KeyCode.RightArrow))
-                maze.transform.Rotate(Vector3.forward,  (-Time.deltaTime * angle));
+                maze.Rotate(Vector3.forward, -Time.deltaTime * angle);
         }
         else
         {
@@ -41,11 +41,11 @@ public class MazeLogic : MonoBehaviour
     /// </summary>
     public void Left()
     {
-        maze.transform.Rotate(Vector3.forward, (Time.deltaTime * angle));
+        maze.Rotate(Vector3.forward, Time.deltaTime * angle);
     }
 
     public void Right()
     {
-        maze.transform.Rotate(Vector3.forward, (-Time.deltaTime * angle));
+        maze.Rotate(Vector3.forward, -Time.deltaTime * angle);
     }
 }
