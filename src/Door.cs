@@ -22,7 +22,7 @@ public class Door : MonoBehaviour
             button.SetActive(true);
             if (Input.GetKeyDown(KeyCode.K))
             {
-                to_transform.transform.position = position;
+                to_transform.position = position;
             }
         }
         else
@@ -37,6 +37,6 @@ public class Door : MonoBehaviour
     /// </summary>
     public void Cast()
     {
-        to_transform.transform.position = position;
+        to_transform.position = position;
     }
 }
