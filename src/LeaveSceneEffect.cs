@@ -16,8 +16,7 @@ public class LeaveSceneEffect : MonoBehaviour
     {
         // Per-frame step taken from the first frame's deltaTime, e.g. life_time 2 at 0.02 s gives
         // 0.01 per frame.
-        time_internal = (1 / life_time 
-            * Time.deltaTime);
+        time_internal = 1 / life_time * Time.deltaTime;
         // Velocity that brings the camera to to_transform in time_camera seconds; z is zeroed so
         // the camera keeps its depth.
         camera_speed = (to_transform.position - main_camera.transform.position) / time_camera;
