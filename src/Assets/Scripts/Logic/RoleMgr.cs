@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Logic;
 
 namespace Assets.Scripts.Logic
 {
