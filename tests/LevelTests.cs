@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 11: light stones, block checks, piston, mirror world, light pickup, gravity.</summary>
+/// <summary>Light stones, block checks, piston, mirror world, light pickup, gravity.</summary>
 public class LevelTests : SceneTest
 {
     static BlockLogic Block(float x, BLOCKTYPE type)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1 to 5: saved progress, level select, the main tutorial, level 1's tutorial, reset.</summary>
+/// <summary>Saved progress, level select, the main tutorial, level 1's tutorial, reset.</summary>
 public class MapTests : SceneTest
 {
     static string RoleFile => Path.Combine(Application.persistentDataPath, "roledata.json");

@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 12 to 22: maze, transporter, door, home, flash, incline, about, fail, leave, move, click pass-through.</summary>
+/// <summary>Maze, transporter, door, home, flash, incline, about, fail, leave, move, click pass-through.</summary>
 public class MechanismTests : SceneTest
 {
     static Vector3 At(float x, float y) => new Vector3(x, y, 0);
